@@ -1,0 +1,46 @@
+/*
+ * Keeps one ad object alive across scene loads and loads a full-screen ad and a bottom smart
+ * banner when it starts. Menus find it by the object name "Admob" and call ShowInterestial, then
+ * show the ad themselves once it has loaded.
+ */
+using GoogleMobileAds;
+using GoogleMobileAds.Api;
+using UnityEngine;
+
+public class Admob : MonoBehaviour
+{
+	private void Awake()
+	{
+		DontDestroyOnLoad(base.gameObject);
+	}
+
+	private void Start()
+	{
+		ShowInterestial();
+		ShowSmartBanner();
+	}
+
+	/// <summary>
+	/// Only starts a load and returns the new ad, so the caller must poll IsLoaded and then call
+	/// Show.
+	/// </summary>
+	public InterstitialAd ShowInterestial()
+	{
+		InterstitialAd interstitialAd = new InterstitialAd("ca-app-pub-0000000000000000/0000000000");
+		AdRequest request = new AdRequest.Builder().Build();
+		interstitialAd.LoadAd(request);
+		return interstitialAd;
+	}
+
+	private void ShowSmartBanner()
+	{
+		BannerView bannerView = new BannerView("ca-app-pub-0000000000000000/0000000001", AdSize.SmartBanner, AdPosition.Bottom);
+		AdRequest request = new AdRequest.Builder().Build();
+		bannerView.LoadAd(request);
+	}
+
+	public void HandleAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
+	{
+		print("Interstitial Failed to load: " + args.Message);
+	}
+}

@@ -1,0 +1,33 @@
+/*
+ * Plays this object's clip, if sound is on, once the train has stayed within 7 units for more than
+ * 300 idle frames, then restarts that count.
+ */
+using UnityEngine;
+
+public class Level_Sound : MonoBehaviour
+{
+	public GameObject trainPos;
+
+	private int pi;
+
+	private int soundFlag;
+
+	private void Awake()
+	{
+		soundFlag = PlayerPrefs.GetInt("sound");
+	}
+
+	private void Update()
+	{
+		float num = Vector3.Distance(trainPos.transform.position, base.transform.position);
+		if (num < 7f && !base.audio.isPlaying)
+		{
+			if (pi > 300 && soundFlag == 0)
+			{
+				base.audio.Play();
+				pi = 0;
+			}
+			pi++;
+		}
+	}
+}
