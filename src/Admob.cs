@@ -27,6 +27,7 @@ public class Admob : MonoBehaviour
 	public InterstitialAd ShowInterestial()
 	{
 		InterstitialAd interstitialAd = new InterstitialAd("ca-app-pub-0000000000000000/0000000000");
+		interstitialAd.AdFailedToLoad += HandleAdFailedToLoad;
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitialAd.LoadAd(request);
 		return interstitialAd;

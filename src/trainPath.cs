@@ -297,7 +297,7 @@ public class trainPath : MonoBehaviour {
 				
 			int[]arr=Menu_track_script.trackArray;
 			string btot= arr[0].ToString();
-			for(int i=1;i<=Menu_track_script.trackIndx;i++){
+			for(int i=1;i<Menu_track_script.trackIndx;i++){
 				if(arr[i]!=0){
 					btot+=","+arr[i].ToString();
 				}
