@@ -11,7 +11,7 @@ namespace UnityEngine
 	/// <summary>The host's side of the engine: it registers a builder for each scene and runs the frames.</summary>
 	public static class Engine
 	{
-		public static float frameRate = 60;
+		const float frameRate = 60;
 		public static bool quit;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Object> destroys = new List<Object>();
@@ -82,7 +82,18 @@ namespace UnityEngine
 			GUI.labels.Clear();
 			Each("OnGUI");
 			GUI.click = null;
-			destroys.ForEach(o => { if (o is GameObject g) Remove(g); else if (o is Component c) c.gameObject.components.Remove(c); o.destroyed = true; });
+			foreach (Object o in destroys)
+			{
+				if (o is GameObject g)
+				{
+					Remove(g);
+				}
+				else if (o is Component c)
+				{
+					c.gameObject.components.Remove(c);
+				}
+				o.destroyed = true;
+			}
 			destroys.Clear();
 			Input.axes.Clear();
 			Input.touches.Clear();
