@@ -9,6 +9,8 @@ using UnityEngine;
 
 public class Admob : MonoBehaviour
 {
+	private InterstitialAd interstitialAd;
+
 	private void Awake()
 	{
 		DontDestroyOnLoad(base.gameObject);
@@ -22,11 +24,15 @@ public class Admob : MonoBehaviour
 
 	/// <summary>
 	/// Only starts a load and returns the new ad, so the caller must poll IsLoaded and then call
-	/// Show.
+	/// Show. The ad made before it is destroyed.
 	/// </summary>
 	public InterstitialAd ShowInterestial()
 	{
-		InterstitialAd interstitialAd = new InterstitialAd("ca-app-pub-0000000000000000/0000000000");
+		if (interstitialAd != null)
+		{
+			interstitialAd.Destroy();
+		}
+		interstitialAd = new InterstitialAd("ca-app-pub-0000000000000000/0000000000");
 		interstitialAd.AdFailedToLoad += HandleAdFailedToLoad;
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitialAd.LoadAd(request);

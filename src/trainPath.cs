@@ -304,7 +304,7 @@ public class trainPath : MonoBehaviour {
 			}
 			
 			PlayerPrefs.SetString("ss_tseq_"+slotID,btot);
-			PlayerPrefs.SetString("ss_txt_"+slotID,ij+System.DateTime.Now.ToString("yy-MM-dd hh:mm"));
+			PlayerPrefs.SetString("ss_txt_"+slotID,ij+System.DateTime.Now.ToString("yy-MM-dd HH:mm"));
 			PlayerPrefs.SetInt("ss_lvl_"+slotID,PlayerPrefs.GetInt("level"));
 			PlayerPrefs.SetInt("ss_trn_"+slotID,PlayerPrefs.GetInt("train"));
 	}
@@ -340,6 +340,8 @@ public class trainPath : MonoBehaviour {
 		w.threadPriority = ThreadPriority.AboveNormal;
 	
 		yield return w;
-		Application.OpenURL("http://www.facebook.com/sharer.php?u=http%3A%2F%2Fwww.renrinex.example%2Fscreenshot%2F"+filename);
+		if(string.IsNullOrEmpty(w.error)){
+			Application.OpenURL("http://www.facebook.com/sharer.php?u=http%3A%2F%2Fwww.renrinex.example%2Fscreenshot%2F"+filename);
+		}
 	}
 }

@@ -44,6 +44,8 @@ namespace GoogleMobileAds.Api
 		public bool IsLoaded() => loaded;
 
 		public void Show() => Debug.Log("[ad] the full-screen ad shows");
+
+		public void Destroy() => loaded = false;
 	}
 
 	public class BannerView

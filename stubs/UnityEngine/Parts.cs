@@ -73,12 +73,16 @@ namespace UnityEngine
 	public sealed class WWW
 	{
 		static readonly HttpClient client = new HttpClient();
-		readonly Task request;
+		readonly Task<HttpResponseMessage> request;
 		public ThreadPriority threadPriority;
 
 		public WWW(string url, WWWForm form) => request = client.PostAsync(url, form.content);
 
 		public bool isDone => request.IsCompleted;
+
+		/// <summary>Null once the request has succeeded; else why it failed.</summary>
+		public string error => request.IsFaulted ? request.Exception.InnerException.Message
+			: request.Result.IsSuccessStatusCode ? null : (int)request.Result.StatusCode + " " + request.Result.ReasonPhrase;
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
