@@ -51,10 +51,10 @@ public class Intro_Menu : MonoBehaviour
 		{
 			ipv = 2;
 		}
-		menuBox.pixelInset = new Rect(-scx / 2, -scy, scx, (float)scy * 1.35f);
+		menuBox.pixelInset = new Rect(-scx / 2, -scy, scx, scy * 1.35f);
 		// Keeps a 1.85:1 image ratio: with scy=240 it is 168 tall and 310.8 wide, and the negative
 		// half-width offset centres it.
-		toyTrain.pixelInset = new Rect(-((float)scy * 0.7f * 1.85f) / 2f, (float)scy * 0.3f, (float)scy * 0.7f * 1.85f, (float)scy * 0.7f);
+		toyTrain.pixelInset = new Rect(-(scy * 0.7f * 1.85f) / 2f, scy * 0.3f, scy * 0.7f * 1.85f, scy * 0.7f);
 		adShown = false;
 		if (GameObject.Find("Admob") != null)
 		{
@@ -87,7 +87,7 @@ public class Intro_Menu : MonoBehaviour
 		base.audio.clip = hoverSound;
 		// Buttons are centred: with scx=400 the left edge is 400-180=220 and the width is 360, so
 		// they span 220 to 580.
-		if (GUI.Button(new Rect((float)scx - (float)scx * 0.45f, (float)scy * 0.74f, (float)scx * 0.9f, (float)scy * 0.3f), "PLAY"))
+		if (GUI.Button(new Rect(scx - scx * 0.45f, scy * 0.74f, scx * 0.9f, scy * 0.3f), "PLAY"))
 		{
 			// PlayerPrefs returns 0 for an unset key, so sound plays until the setting is stored
 			// as nonzero.
@@ -97,7 +97,7 @@ public class Intro_Menu : MonoBehaviour
 			}
 			Application.LoadLevel("select_level");
 		}
-		if (GUI.Button(new Rect((float)scx - (float)scx * 0.45f, (float)scy * 1.08f, (float)scx * 0.9f, (float)scy * 0.26f), "SAVE/LOAD"))
+		if (GUI.Button(new Rect(scx - scx * 0.45f, scy * 1.08f, scx * 0.9f, scy * 0.26f), "SAVE/LOAD"))
 		{
 			if (soundFlag == 0)
 			{
@@ -105,7 +105,7 @@ public class Intro_Menu : MonoBehaviour
 			}
 			Application.LoadLevel("save_load");
 		}
-		if (GUI.Button(new Rect((float)scx - (float)scx * 0.45f, (float)scy * 1.37f, (float)scx * 0.9f, (float)scy * 0.26f), "OPTION"))
+		if (GUI.Button(new Rect(scx - scx * 0.45f, scy * 1.37f, scx * 0.9f, scy * 0.26f), "OPTION"))
 		{
 			if (soundFlag == 0)
 			{
@@ -113,7 +113,7 @@ public class Intro_Menu : MonoBehaviour
 			}
 			Application.LoadLevel("options");
 		}
-		if (GUI.Button(new Rect((float)scx - (float)scx * 0.45f, (float)scy * 1.66f, (float)scx * 0.9f, (float)scy * 0.26f), "EXIT"))
+		if (GUI.Button(new Rect(scx - scx * 0.45f, scy * 1.66f, scx * 0.9f, scy * 0.26f), "EXIT"))
 		{
 			if (soundFlag == 0)
 			{

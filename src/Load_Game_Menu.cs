@@ -52,8 +52,8 @@ public class Load_Game_Menu : MonoBehaviour
 		{
 			ipv = 2;
 		}
-		menuBox.pixelInset = new Rect((float)(-scx) * 0.95f, (float)(-scy) * 0.8f, (float)scx * 1.9f, (float)scy * 1.15f);
-		toyTrain.pixelInset = new Rect(-((float)scy * 0.7f * 1.85f) / 2f, (float)scy * 0.3f, (float)scy * 0.7f * 1.85f, (float)scy * 0.7f);
+		menuBox.pixelInset = new Rect(-scx * 0.95f, -scy * 0.8f, scx * 1.9f, scy * 1.15f);
+		toyTrain.pixelInset = new Rect(-(scy * 0.7f * 1.85f) / 2f, scy * 0.3f, scy * 0.7f * 1.85f, scy * 0.7f);
 		// Places the loading text 80 pixels down on small screens and 160 on wide ones, where ipv
 		// is 2.
 		loading.pixelOffset = new Vector2(0f, -80 * ipv);
@@ -83,7 +83,7 @@ public class Load_Game_Menu : MonoBehaviour
 			}
 			// Slot i's top is 0.5scy + 0.21scy*i and each slot is 0.2scy tall, leaving 0.01scy
 			// gaps; with scy=240, slot 1 starts at 170.4 and slot 2 at 220.8.
-			if (GUI.Button(new Rect((float)scx * 0.15f, (float)scy * 0.5f + (float)scy * 0.21f * (float)i, (float)scx * 1.7f, (float)scy * 0.2f), text))
+			if (GUI.Button(new Rect(scx * 0.15f, scy * 0.5f + scy * 0.21f * i, scx * 1.7f, scy * 0.2f), text))
 			{
 				if (soundFlag == 0)
 				{
@@ -112,7 +112,7 @@ public class Load_Game_Menu : MonoBehaviour
 				}
 			}
 		}
-		if (GUI.Button(new Rect((float)scx * 0.05f, (float)scy * 0.05f, (float)scx * 0.5f, (float)scy * 0.2f), "BACK"))
+		if (GUI.Button(new Rect(scx * 0.05f, scy * 0.05f, scx * 0.5f, scy * 0.2f), "BACK"))
 		{
 			if (soundFlag == 0)
 			{

@@ -359,7 +359,7 @@ public class Menu_track_script : MonoBehaviour {
 				
 				trackIndx--;
 				lastTrack = GameObject.Find ("train_track" + trackIndx);
-				tn = (int)trackSeq[trackIndx];
+				tn = trackSeq[trackIndx];
 			}
 		}
 
@@ -381,7 +381,7 @@ public class Menu_track_script : MonoBehaviour {
 				
 				trackIndx--;
 				lastTrack = GameObject.Find ("train_track" + trackIndx);
-				tn = (int)trackSeq[trackIndx];
+				tn = trackSeq[trackIndx];
 			}
 		}
 	}
