@@ -13,7 +13,7 @@ public class Admob : MonoBehaviour
 
 	private void Awake()
 	{
-		DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 	}
 
 	private void Start()

@@ -22,10 +22,10 @@ public class FollowEngeen : MonoBehaviour
 
 	private void Update()
 	{
-		Debug.DrawLine(target.position, base.transform.position, Color.red);
+		Debug.DrawLine(target.position, transform.position, Color.red);
 		// A factor of 0.5 * deltaTime at 60 fps turns about 0.8% of the remaining angle each
 		// frame.
-		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(target.position - base.transform.position), rotationSpeed * Time.deltaTime);
-		base.transform.position += base.transform.forward * moveSpeed * Time.deltaTime;
+		transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.position - transform.position), rotationSpeed * Time.deltaTime);
+		transform.position += transform.forward * moveSpeed * Time.deltaTime;
 	}
 }

@@ -84,7 +84,7 @@ public class Intro_Menu : MonoBehaviour
 		{
 			GUI.skin = menuSkin;
 		}
-		base.audio.clip = hoverSound;
+		audio.clip = hoverSound;
 		// Buttons are centred: with scx=400 the left edge is 400-180=220 and the width is 360, so
 		// they span 220 to 580.
 		if (GUI.Button(new Rect(scx - scx * 0.45f, scy * 0.74f, scx * 0.9f, scy * 0.3f), "PLAY"))
@@ -93,7 +93,7 @@ public class Intro_Menu : MonoBehaviour
 			// as nonzero.
 			if (soundFlag == 0)
 			{
-				base.audio.Play();
+				audio.Play();
 			}
 			Application.LoadLevel("select_level");
 		}
@@ -101,7 +101,7 @@ public class Intro_Menu : MonoBehaviour
 		{
 			if (soundFlag == 0)
 			{
-				base.audio.Play();
+				audio.Play();
 			}
 			Application.LoadLevel("save_load");
 		}
@@ -109,7 +109,7 @@ public class Intro_Menu : MonoBehaviour
 		{
 			if (soundFlag == 0)
 			{
-				base.audio.Play();
+				audio.Play();
 			}
 			Application.LoadLevel("options");
 		}
@@ -117,7 +117,7 @@ public class Intro_Menu : MonoBehaviour
 		{
 			if (soundFlag == 0)
 			{
-				base.audio.Play();
+				audio.Play();
 			}
 			Application.Quit();
 		}

@@ -19,12 +19,12 @@ public class Level_Sound : MonoBehaviour
 
 	private void Update()
 	{
-		float num = Vector3.Distance(trainPos.transform.position, base.transform.position);
-		if (num < 7f && !base.audio.isPlaying)
+		float num = Vector3.Distance(trainPos.transform.position, transform.position);
+		if (num < 7f && !audio.isPlaying)
 		{
 			if (pi > 300 && soundFlag == 0)
 			{
-				base.audio.Play();
+				audio.Play();
 				pi = 0;
 			}
 			pi++;

@@ -87,7 +87,7 @@ public class Load_Game_Menu : MonoBehaviour
 			{
 				if (soundFlag == 0)
 				{
-					base.audio.Play();
+					audio.Play();
 				}
 				if (PlayerPrefs.GetString("ss_txt_" + i) != string.Empty)
 				{
@@ -116,7 +116,7 @@ public class Load_Game_Menu : MonoBehaviour
 		{
 			if (soundFlag == 0)
 			{
-				base.audio.Play();
+				audio.Play();
 			}
 			Application.LoadLevel("intro");
 		}
@@ -126,7 +126,7 @@ public class Load_Game_Menu : MonoBehaviour
 	{
 		if (soundFlag == 0)
 		{
-			base.audio.Play();
+			audio.Play();
 		}
 		loading.enabled = true;
 		PlayerPrefs.SetInt("game_mode", 1);
