@@ -58,7 +58,7 @@ public class Intro_Menu : MonoBehaviour
 		adShown = false;
 		if (GameObject.Find("Admob") != null)
 		{
-			ad = (GameObject.Find("Admob").GetComponent("Admob") as Admob);
+			ad = GameObject.Find("Admob").GetComponent("Admob") as Admob;
 			intAd = ad.ShowInterestial();
 		}
 	}

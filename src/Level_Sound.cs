@@ -19,8 +19,8 @@ public class Level_Sound : MonoBehaviour
 
 	private void Update()
 	{
-		float num = Vector3.Distance(trainPos.transform.position, transform.position);
-		if (num < 7f && !audio.isPlaying)
+		float trainDistance = Vector3.Distance(trainPos.transform.position, transform.position);
+		if (trainDistance < 7f && !audio.isPlaying)
 		{
 			if (pi > 300 && soundFlag == 0)
 			{

@@ -76,14 +76,14 @@ public class Load_Game_Menu : MonoBehaviour
 		}
 		for (int i = 1; i <= 5; i++)
 		{
-			string text = PlayerPrefs.GetString("ss_txt_" + i);
-			if (text == string.Empty)
+			string label = PlayerPrefs.GetString("ss_txt_" + i);
+			if (label == string.Empty)
 			{
-				text = "-EMPTY SLOT-";
+				label = "-EMPTY SLOT-";
 			}
 			// Slot i's top is 0.5scy + 0.21scy*i and each slot is 0.2scy tall, leaving 0.01scy
 			// gaps; with scy=240, slot 1 starts at 170.4 and slot 2 at 220.8.
-			if (GUI.Button(new Rect(scx * 0.15f, scy * 0.5f + scy * 0.21f * i, scx * 1.7f, scy * 0.2f), text))
+			if (GUI.Button(new Rect(scx * 0.15f, scy * 0.5f + scy * 0.21f * i, scx * 1.7f, scy * 0.2f), label))
 			{
 				if (soundFlag == 0)
 				{
@@ -94,20 +94,15 @@ public class Load_Game_Menu : MonoBehaviour
 					li = PlayerPrefs.GetInt("ss_lvl_" + i);
 					PlayerPrefs.SetInt("level", li);
 					PlayerPrefs.SetInt("train", PlayerPrefs.GetInt("ss_trn_" + i));
-					string text2 = PlayerPrefs.GetString("ss_tseq_" + i);
-					char[] separator = new char[1]
-					{
-						','
-					};
-					string[] array = text2.Split(separator);
-					int[] array2 = new int[array.Length];
-					for (int j = 0; j < array.Length; j++)
+					string[] entries = PlayerPrefs.GetString("ss_tseq_" + i).Split(',');
+					int[] tracks = new int[entries.Length];
+					for (int j = 0; j < entries.Length; j++)
 					{
 						// Entries that fail to parse, such as the blank between two commas, become
 						// 0, so "3,,5" gives [3,0,5].
-						int.TryParse(array[j], out array2[j]);
+						int.TryParse(entries[j], out tracks[j]);
 					}
-					Menu_track_script.trackArrayLoad = array2;
+					Menu_track_script.trackArrayLoad = tracks;
 					LoadGame();
 				}
 			}

@@ -169,8 +169,7 @@ public class trainPath : MonoBehaviour {
 				
 				for(i = 0; i<pathLength; i++)
 				{
-					int i1=i+1;
-					pathArray[i]=GameObject.Find("TrackPoint"+i1).transform;
+					pathArray[i]=GameObject.Find("TrackPoint"+(i+1)).transform;
 				}
 				trainCam.gameObject.active=true;
 				trackMenu.active=false;
@@ -284,27 +283,27 @@ public class trainPath : MonoBehaviour {
 	
 	/* start save logic */
 	void SaveGame(int slotID){
-			string ij=string.Empty;
+			string worldName=string.Empty;
 			if(PlayerPrefs.GetInt("level") == 0){
-				ij="City World ";
+				worldName="City World ";
 			}else if(PlayerPrefs.GetInt("level") == 1){
-				ij="Zoo World ";
+				worldName="Zoo World ";
 			}else if(PlayerPrefs.GetInt("level") == 2){
-				ij="Farm World ";
+				worldName="Farm World ";
 			}else if(PlayerPrefs.GetInt("level") == 3){
-				ij="Paper World ";
+				worldName="Paper World ";
 			}
 				
 			int[]arr=Menu_track_script.trackArray;
-			string btot= arr[0].ToString();
+			string trackSequence= arr[0].ToString();
 			for(int i=1;i<Menu_track_script.trackIndx;i++){
 				if(arr[i]!=0){
-					btot+=","+arr[i].ToString();
+					trackSequence+=","+arr[i].ToString();
 				}
 			}
 			
-			PlayerPrefs.SetString("ss_tseq_"+slotID,btot);
-			PlayerPrefs.SetString("ss_txt_"+slotID,ij+System.DateTime.Now.ToString("yy-MM-dd HH:mm"));
+			PlayerPrefs.SetString("ss_tseq_"+slotID,trackSequence);
+			PlayerPrefs.SetString("ss_txt_"+slotID,worldName+System.DateTime.Now.ToString("yy-MM-dd HH:mm"));
 			PlayerPrefs.SetInt("ss_lvl_"+slotID,PlayerPrefs.GetInt("level"));
 			PlayerPrefs.SetInt("ss_trn_"+slotID,PlayerPrefs.GetInt("train"));
 	}
