@@ -1,6 +1,6 @@
 /*
  * Keeps one ad object alive across scene loads and loads a full-screen ad and a bottom smart
- * banner when it starts. Menus find it by the object name "Admob" and call ShowInterestial, then
+ * banner when it starts. Menus find it by the object name "Admob" and call LoadInterstitial, then
  * show the ad themselves once it has loaded.
  */
 using GoogleMobileAds;
@@ -18,15 +18,15 @@ public class Admob : MonoBehaviour
 
 	private void Start()
 	{
-		ShowInterestial();
+		LoadInterstitial();
 		ShowSmartBanner();
 	}
 
 	/// <summary>
-	/// Only starts a load and returns the new ad, so the caller must poll IsLoaded and then call
-	/// Show. The ad made before it is destroyed.
+	/// Starts a load and returns the new ad; the caller polls IsLoaded and then calls Show. The ad
+	/// made before it is destroyed.
 	/// </summary>
-	public InterstitialAd ShowInterestial()
+	public InterstitialAd LoadInterstitial()
 	{
 		if (interstitialAd != null)
 		{

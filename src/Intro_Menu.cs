@@ -59,7 +59,7 @@ public class Intro_Menu : MonoBehaviour
 		if (GameObject.Find("Admob") != null)
 		{
 			ad = GameObject.Find("Admob").GetComponent("Admob") as Admob;
-			intAd = ad.ShowInterestial();
+			intAd = ad.LoadInterstitial();
 		}
 	}
 
