@@ -8,7 +8,7 @@ public class Level_Sound : MonoBehaviour
 {
 	public GameObject trainPos;
 
-	private int pi;
+	private int idleFrames;
 
 	private int soundFlag;
 
@@ -22,12 +22,12 @@ public class Level_Sound : MonoBehaviour
 		float trainDistance = Vector3.Distance(trainPos.transform.position, transform.position);
 		if (trainDistance < 7f && !audio.isPlaying)
 		{
-			if (pi > 300 && soundFlag == 0)
+			if (idleFrames > 300 && soundFlag == 0)
 			{
 				audio.Play();
-				pi = 0;
+				idleFrames = 0;
 			}
-			pi++;
+			idleFrames++;
 		}
 	}
 }

@@ -16,8 +16,7 @@ public class camera_controller : MonoBehaviour {
 
             if (touch.phase == TouchPhase.Moved)
             {
-				Touch t0 = Input.GetTouch(0);
-				Vector2 t0sp=t0.deltaPosition;
+				Vector2 t0sp=touch.deltaPosition;
 				
 				xMove=yMove=0;
                 if (t0sp.x>0)
